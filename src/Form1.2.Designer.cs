@@ -447,7 +447,7 @@ namespace TorlaNex {
             if (SongEditForm.m_songEditFormShowing)
                 return;
 
-            SongEditForm form = new SongEditForm();
+            SongEditForm form = new SongEditForm(this);
             form.Show();
         }
 

@@ -12,7 +12,6 @@ using System.Web;
 using System.Resources;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-using EasyProjector;
 
 namespace TorlaNex
 {

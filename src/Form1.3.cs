@@ -669,6 +669,7 @@ namespace TorlaNex
                     SimpleLog.Error(ex.Message, true);
                     try
                     {
+                        powerPoint = new System.Diagnostics.Process();
                         powerPoint.StartInfo.FileName = "C:\\Program Files\\LibreOffice\\program\\simpress.exe";
                         powerPoint.StartInfo.Arguments = " --show \"" + (g_song.Background ?? "").Replace("\"", "") + "\"";
                         powerPoint.Exited += new EventHandler(PowerPoint_Exited);
@@ -678,6 +679,7 @@ namespace TorlaNex
                     }
                     catch
                     {
+                        powerPoint = null;
                         MessageBox.Show("To show PowerPoint presentations, install\r\nPowerPoint or LibreOffice on this PC");
                     }
 

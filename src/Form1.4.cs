@@ -465,12 +465,19 @@ namespace TorlaNex
             SendKeys.Send("^{-}");
         }
 
+        private Microsoft.Web.WebView2.WinForms.WebView2 WebPaneInView()
+        {
+            return songFullPreview.webView21.Visible ? songFullPreview.webView21 : songSelect.webView21.Visible ? songSelect.webView21 : worshipTeam.webView21;
+        }
+
         private void buttonTop_Click(object sender, EventArgs e)
         {
+            WebPaneInView().ExecuteScriptAsync("window.scrollTo(0, 0);");
         }
 
         private void ScrollButton_Click(object sender, EventArgs e)
         {
+            WebPaneInView().ExecuteScriptAsync("if (window.tnScroll) { clearInterval(window.tnScroll); window.tnScroll = null; } else window.tnScroll = setInterval(function(){ window.scrollBy(0, 1); }, 30);");
         }
 
         private static Bitmap SetAlpha(Bitmap bmpIn, int alpha)

@@ -10,11 +10,9 @@ using System.Runtime.Serialization.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using com.clover.remotepay.transport;
 using LiteDB;
 using NAudio.Wave;
 using SimpleLogger;
-using StopWords;
 using File = System.IO.File;
 
 namespace TorlaNex

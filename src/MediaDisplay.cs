@@ -20,9 +20,11 @@ namespace TorlaNex
             // Setting the URL alone does not start playback; Create starts it explicitly through
             // Play.
             axWindowsMediaPlayer1.settings.autoStart = false;
+            positionTimer.Tick += positionTimer_Tick;
         }
 
         System.Windows.Forms.TrackBar trackbar;
+        System.Windows.Forms.Timer positionTimer = new System.Windows.Forms.Timer { Interval = 500 };
         /// <summary>
         /// Stops current playback before loading the new file, then starts it.
         /// </summary>
@@ -32,6 +34,17 @@ namespace TorlaNex
             if (axWindowsMediaPlayer1 != null) Stop();
             axWindowsMediaPlayer1.URL = file;
             Play();
+            positionTimer.Start();
+        }
+
+        private void positionTimer_Tick(object sender, EventArgs e)
+        {
+            // The trackbar (0-100) and the time labels beside it follow the player.
+            IWMPMedia media = axWindowsMediaPlayer1.currentMedia;
+            if (trackbar == null || media == null) return;
+            if (media.duration > 0) trackbar.Value = (int)(axWindowsMediaPlayer1.Ctlcontrols.currentPosition * 100 / media.duration);
+            trackbar.Parent.Controls["lbElapsedTime"].Text = axWindowsMediaPlayer1.Ctlcontrols.currentPositionString;
+            trackbar.Parent.Controls["lbTotalTime"].Text = media.durationString;
         }
 
         /// <summary>
@@ -95,14 +108,19 @@ namespace TorlaNex
 
         internal void SetPosition()
         {
-
+            IWMPMedia media = axWindowsMediaPlayer1.currentMedia;
+            if (trackbar != null && media != null && media.duration > 0)
+                axWindowsMediaPlayer1.Ctlcontrols.currentPosition = trackbar.Value * media.duration / 100;
         }
 
-        internal void ToggleFade(bool fadeToBlank)
+        internal bool ToggleFade(bool fadeToBlank)
         {
+            // Refuses (false) when nothing is loaded.
+            if (string.IsNullOrEmpty(mediaFile)) return false;
             // Hides the player control so the borderless form behind it blanks the screen;
             // playback itself is not paused.
             axWindowsMediaPlayer1.Visible = !fadeToBlank;
+            return true;
         }
 
         private void axWindowsMediaPlayer1_PlayStateChange(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e)

@@ -7,7 +7,6 @@ namespace TorlaNex
     using System.Windows.Forms;
     using NAudio.Wave;
     using System.Media;
-    using NAudio.Lame;
     using System.Runtime.InteropServices;
     using SimpleLogger;
 

@@ -79,13 +79,15 @@ namespace TorlaNex
             textboxLyrics.Text = String.Join("\r\n", lst.ToArray());
         }
 
-        public SongEditForm()
+        public SongEditForm(Form1 parent)
         {
+            this.m_parent = parent;
             m_songEditFormShowing = true;
             m_creatingNewSong = true;
 
             newSong = new Song();
             newSong.Id = 0;
+            newSong.Background = "";
 
 
             InitializeComponent();
