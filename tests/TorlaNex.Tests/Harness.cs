@@ -66,6 +66,40 @@ namespace TorlaNex.Tests
                 .GetValue(target);
         }
 
+        /// <summary>
+        /// Answers the next message box (or other dialog) that opens with the given result, as
+        /// the operator would, and keeps its title and the texts of its controls in Answered.
+        /// </summary>
+        internal static void AnswerNextDialog(DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Modal)
+                    {
+                        timer.Stop();
+                        Answered.Add(open.Text + ": " + string.Join(" ", AllText(open)));
+                        open.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        internal static readonly System.Collections.Generic.List<string> Answered = new System.Collections.Generic.List<string>();
+
+        static System.Collections.Generic.IEnumerable<string> AllText(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child.Text;
+                foreach (string text in AllText(child)) yield return text;
+            }
+        }
+
         internal static void Key(Form1 form, string handler, Keys key)
         {
             Call(form, handler, form.versesCombo, new KeyEventArgs(key));
