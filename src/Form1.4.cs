@@ -99,6 +99,7 @@ namespace TorlaNex
                 controlsPanel.Visible = true;
                 // The book list is bound again on each click, which resets the selected book.
                 bibleSearchCombo.DataSource = new BindingSource(BibleSearch.bibleBooksArray, null);
+                g_bibleBookChanged = false;
                 bibleSearchCombo.Enabled = true;
                 if (songsCombo.Items.Count > 0) versesCombo.Focus();
                 ShowMessageOnProjectionScreen("");
