@@ -304,7 +304,7 @@ namespace TorlaNex
 
                         // 19 skips song-viewer-title"> (17 + 2 characters).
                         start = doc.IndexOf("song-viewer-title") + 19;
-                        if (start > 0)
+                        if (start > 18)
                         {
                             end = doc.IndexOf("</h2>", start);
                             newSong.Title = doc.Substring(start, end - start);
@@ -542,11 +542,14 @@ namespace TorlaNex
                         DoThisBit(newSong);
                     }
                 }
-                g_processingSong = false;
             }
             catch (Exception e)
             {
                 SimpleLog.Error(e.Message, true);
+            }
+            finally
+            {
+                g_processingSong = false;
             }
         }
 
