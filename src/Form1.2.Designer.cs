@@ -626,7 +626,7 @@ namespace TorlaNex {
 
                 Song song = new Song();
                 song.Author = "";
-                song.Title = System.IO.Path.GetDirectoryName(browseDlg.FileName).AfterLast("\\") + " ";
+                song.Title = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(browseDlg.FileName)) + " ";
                 song.AugmentedTitle = song.Title + " (Slideshow)";
                 song.Copyright = "";
                 song.Background = "";

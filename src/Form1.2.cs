@@ -721,6 +721,7 @@ namespace TorlaNex
                     g_song.AugmentedTitle.EndsWith("(Slideshow)"))
                 {
                     BibleProjectionScreen.StopSlideshow();
+                    SlideshowTimer.Stop();
                     BibleProjectionScreen.FadeToBlack(fadedToBlank);
                 }
                 else

@@ -154,6 +154,8 @@ namespace TorlaNex
                         htmlText = htmlText.Replace("200%", Properties.Settings.Default.ChordsheetFontSize);
                         htmlText = BibleSearch.AddScrolling(htmlText, Properties.Settings.Default.InitialScrollChordsheet);
                         webView21.NavigateToString(htmlText);
+                        btPreviousSong.Visible = song != performanceSongs.Values.First();
+                        btNextSong.Visible = song != performanceSongs.Values.Last();
                         break;
                     }
                 }
