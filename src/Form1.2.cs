@@ -968,6 +968,7 @@ namespace TorlaNex
                     YouTubeScreensHide(false);
                     ShowMessageOnProjectionScreen("");
                 }
+                if (mesgForm.Visible) mesgForm.BringToFront();
             }
         }
 
