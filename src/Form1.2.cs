@@ -969,6 +969,7 @@ namespace TorlaNex
                     YouTubeScreensHide(false);
                     ShowMessageOnProjectionScreen("");
                 }
+                if (mesgForm.Visible) mesgForm.BringToFront();
             }
         }
 
