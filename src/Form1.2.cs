@@ -969,7 +969,6 @@ namespace TorlaNex
                     YouTubeScreensHide(false);
                     ShowMessageOnProjectionScreen("");
                 }
-                if (mesgForm.Visible) mesgForm.BringToFront();
             }
         }
 
