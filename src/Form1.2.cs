@@ -319,7 +319,7 @@ namespace TorlaNex
                     // the recording can be saved there. The projection screen and presentation
                     // stay open.
                     e.Cancel = true;
-                    recForm.BringToFront();
+                    recordButton_click(null, null);
                     return;
                 }
             }

@@ -8,7 +8,7 @@ namespace TorlaNex
     internal class RecorderForm : Form
     {
         internal static bool formCreated = false;
-        private AudioRecorder recorder = new AudioRecorder();
+        private static AudioRecorder recorder = new AudioRecorder();
         private bool recording = false;
         private Button recordButton = new Button();
         private Button stopButton = new Button();
