@@ -518,12 +518,14 @@ namespace TorlaNex
             if (mediaDisplay != null && mediaDisplay.mediaFile == g_song.Background)
             {
                 ShowMessageOnPreviewScreen("Video is playing on main screen<br>Use the Video Controls below");
+                mediaDisplay.Shew();
             }
             else
             {
                 mediaDisplay.Create(g_song.Background, mediaControls);
                 mediaDisplay.Show();
             }
+            mediaDisplay.BringToFront();
 
             if (fadedToBlank || fadedToBackground)
             {

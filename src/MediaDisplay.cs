@@ -212,7 +212,7 @@ namespace TorlaNex
         {
             // Moves the form onto the projection screen before maximising, so it maximises on that
             // display. Manual StartPosition keeps this Location from being overridden.
-            Location = Helper.ProjectionScreen.WorkingArea.Location;
+            Bounds = Helper.ProjectionScreen.Bounds;
             WindowState = FormWindowState.Maximized;
         }
 
