@@ -735,6 +735,7 @@ namespace TorlaNex {
                 foreach (System.Collections.Generic.KeyValuePair<System.String, Song> kvp in list) {
                     g_songs.Add(kvp.Key, kvp.Value);
                 }
+                songsCombo_SelectedIndexChanged(null, null);
 
                 SaveCurrentSongList();
 
@@ -917,7 +918,7 @@ namespace TorlaNex {
                 button_addSongToMeeting.PerformClick();         // add song
             }
             else if ((e.Control) && e.KeyCode == System.Windows.Forms.Keys.D) {           // Control+d
-                System.String song = databaseSongsCombo.SelectedItem as System.String;
+                System.String song = databaseSongsCombo.Text;
                 DeleteSongFromDatabase(song);
             }
             else {

@@ -462,7 +462,7 @@ namespace TorlaNex
 
         private void addSongToMeeting_click(object sender, EventArgs e)
         {
-            String songTitle = databaseSongsCombo.SelectedItem as string;
+            String songTitle = databaseSongsCombo.Text;
             using (LiteDB.LiteDatabase db = new LiteDB.LiteDatabase(songDb))
             {
                 // Get a collection (or create, if doesn't exist)
