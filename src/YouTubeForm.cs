@@ -1,10 +1,7 @@
-using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using System;
 using System.Drawing;
-using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace TorlaNex
@@ -43,22 +40,10 @@ function mute() { muted = !muted; post(muted ? 'mute' : 'unMute'); }
 function fadeVolume(step) { stopFade(); fadeTimer = setInterval(function() { volume = Math.min(100, Math.max(0, volume + step)); post('setVolume', [volume]); if (volume == 0 || volume == 100) stopFade(); }, 100); }
 function stopFade() { clearInterval(fadeTimer); fadeTimer = null; }
 </script></body></html>";
-            InitializeBrowser();
-        }
-
-        private async void InitializeBrowser()
-        {
-            webView21.AllowExternalDrop = false;
-            webView21.CreationProperties = null;
-            webView21.DefaultBackgroundColor = Color.Black;
-            webView21.Name = "webView21";
-            webView21.ZoomFactor = 1D;
             webView21.Dock = DockStyle.Fill;
             Controls.Add(webView21);
-            string userDataFolder = Path.Combine(Path.GetTempPath(), Assembly.GetExecutingAssembly().GetName().Name);
-            CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-            await webView21.EnsureCoreWebView2Async(cwv2Environment);
-            webView21.NavigateToString(page);
+            BibleForm.InitializeBrowser(webView21);
+            BibleForm.ShowPage(webView21, page, "");
         }
 
         protected override bool ShowWithoutActivation => true;

@@ -39,21 +39,6 @@ namespace Microsoft.Web.WebView2.Core
             return owner.ExecuteScriptAsync(javaScript);
         }
 
-        public void Navigate(string uri)
-        {
-            owner.Source = new Uri(uri);
-        }
-
-        public void NavigateToString(string htmlContent)
-        {
-            owner.NavigateToString(htmlContent);
-        }
-
-        public void Reload()
-        {
-            owner.Reload();
-        }
-
         public void SetVirtualHostNameToFolderMapping(string hostName, string folderPath, CoreWebView2HostResourceAccessKind accessKind)
         {
             mappings[hostName] = folderPath;

@@ -22,7 +22,6 @@ namespace Microsoft.Web.WebView2.WinForms
     public class WebView2 : Control, ISupportInitialize
     {
         private Uri source;
-        private string html;
         private string text = "";
         private Color background = Color.White;
         private int navigations;
@@ -99,17 +98,11 @@ namespace Microsoft.Web.WebView2.WinForms
             WebMessageReceived?.Invoke(this, args);
         }
 
-        internal void Reload()
-        {
-            Navigate(source, html);
-        }
-
         private void Navigate(Uri uri, string document)
         {
             int navigation = ++navigations;
             SynchronizationContext context = SynchronizationContext.Current;
             source = uri;
-            html = document;
             if (document != null)
             {
                 Post(context, () => Loaded(navigation, document, true));

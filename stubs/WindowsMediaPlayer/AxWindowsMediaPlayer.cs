@@ -79,7 +79,6 @@ namespace AxWMPLib
 
         bool IWMPSettings.autoStart { get; set; } = true;
         bool IWMPSettings.mute { get; set; }
-        int IWMPSettings.volume { get; set; } = 50;
 
         public void BeginInit()
         {

@@ -22,7 +22,6 @@ namespace WMPLib
     {
         bool autoStart { get; set; }
         bool mute { get; set; }
-        int volume { get; set; }
     }
 
     public interface IWMPControls
