@@ -333,6 +333,7 @@ namespace TorlaNex
             if (mediaDisplay != null && mediaDisplay.mediaFile == g_song.Background)
             {
                 ShowMessageOnPreviewScreen("Video is playing on main screen<br>Use the Video Controls below");
+                mediaDisplay.Shew();
             }
             else
             {

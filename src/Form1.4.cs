@@ -463,7 +463,7 @@ namespace TorlaNex
 
         private void reduceButton_Click(object sender, EventArgs e)
         {
-            SendKeys.Send("^{-}");
+            SendKeys.Send("^-");
         }
 
         private Microsoft.Web.WebView2.WinForms.WebView2 WebPaneInView()

@@ -65,6 +65,7 @@ namespace TorlaNex.Tests
 
             Harness.Call(form, "ScrollButton_Click", null, EventArgs.Empty);
             Harness.Call(form, "buttonTop_Click", null, EventArgs.Empty);
+            Harness.Call(form, "reduceButton_Click", null, EventArgs.Empty);
             Assert.Equal(2, form.songSelect.webView21.Scripts.Count);
             Assert.Contains("window.scrollTo(0, 0);", form.songSelect.webView21.Scripts);
             form.Close();
