@@ -229,7 +229,7 @@ namespace TorlaNex {
         private void restartPpt_click(object sender, System.EventArgs e) {
             if (soffice) {
                 if (FocusPowerPoint())
-                    System.Windows.Forms.SendKeys.SendWait("{LEFT}");
+                    System.Windows.Forms.SendKeys.SendWait("{HOME}");       // go to first slide
             } else {
                 oSlideShowView.Application.SlideShowWindows[1].Activate();
                 oSlideShowView.GotoSlide(1, Microsoft.Office.Core.MsoTriState.msoTrue);     // go to first slide
@@ -368,7 +368,7 @@ namespace TorlaNex {
             foreach (YouTubeForm youtube in Form1.YouTubeScreens)
                 if (youtube.OnProjectionScreen)
                 {
-                    youtube.PlayPause();
+                    youtube.Stop();
                 }
         }
 

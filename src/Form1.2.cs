@@ -132,13 +132,13 @@ namespace TorlaNex
                                                             else
                                                                 if (e.Control && e.KeyCode == Keys.D)
                                                                 {
-                                                                    // Ctrl+D deletes the song from the database and then
-                                                                    // also removes it from the running order. The method
-                                                                    // returns early so that no later branch also handles
-                                                                    // the key.
+                                                                    // Ctrl+D deletes the song from the database and, when
+                                                                    // that is confirmed, also removes it from the running
+                                                                    // order. The method returns early so that no later
+                                                                    // branch also handles the key.
                                                                     string title = songsCombo.SelectedItem as string;
-                                                                    DeleteSongFromDatabase(title);
-                                                                    removeSongFromMeeting_click(null, null);
+                                                                    if (DeleteSongFromDatabase(title))
+                                                                        removeSongFromMeeting_click(null, null);
                                                                     return;
                                                                 }
                                                                 else
@@ -304,10 +304,10 @@ namespace TorlaNex
         {
             // Font sizes are saved before the recording prompt, so they are kept even when closing
             // is cancelled.
-            Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString();
-            Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString();
-            Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString();
-            Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString();
+            Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString(CultureInfo.InvariantCulture);
+            Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString(CultureInfo.InvariantCulture);
+            Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString(CultureInfo.InvariantCulture);
+            Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString(CultureInfo.InvariantCulture);
             Properties.Settings.Default.Save();
 
             if (!AudioRecorder.IsSaved)
@@ -390,6 +390,7 @@ namespace TorlaNex
 
                 SaveCurrentSongList();
             }
+            ofd.Dispose();
             versesCombo.Focus();
         }
 
@@ -429,12 +430,14 @@ namespace TorlaNex
             versesCombo.Focus();
         }
 
-        private void DeleteSongFromDatabase(string songTitle)
+        private bool DeleteSongFromDatabase(string songTitle)
         {
             string msg = "Delete '" + songTitle + "' from the database?";
             // An owner form with TopMost set keeps the confirmation above the projection windows.
             // "No" is the default button, so an accidental Return does not delete the song.
-            DialogResult dlgRes = MessageBox.Show(new Form() { TopMost = true }, msg, "Delete song?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
+            DialogResult dlgRes;
+            using (Form owner = new Form() { TopMost = true })
+                dlgRes = MessageBox.Show(owner, msg, "Delete song?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
             if (dlgRes == DialogResult.Yes)
             {
                 using (LiteDB.LiteDatabase db = new LiteDB.LiteDatabase(songDb))
@@ -457,7 +460,7 @@ namespace TorlaNex
                 g_SongsInDatabase = new List<string>(ListSongsInDatabase());
                 databaseSongsCombo.DataSource = new BindingSource(g_SongsInDatabase, null);
             }
-
+            return dlgRes == DialogResult.Yes;
         }
 
         private void addSongToMeeting_click(object sender, EventArgs e)
@@ -548,13 +551,13 @@ namespace TorlaNex
                     if (BibleProjectionScreen.OnProjectionScreen)
                     {
                         m_fontSizeBibleProjection += 0.1;
-                        Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString();
+                        Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferenceProjection();
                     }
                     else
                     {
                         m_fontSizeBiblePreview += 0.1;
-                        Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString();
+                        Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferencePreview();
                     }
                 }
@@ -566,13 +569,13 @@ namespace TorlaNex
                     if (BibleProjectionScreen.OnProjectionScreen)
                     {
                         m_projectionfontSize += 0.1;
-                        Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString();
+                        Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemProjection();
                     }
                     else
                     {
                         m_previewfontSize += 0.1;
-                        Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString();
+                        Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemPreview();
                     }
                 }
@@ -590,13 +593,13 @@ namespace TorlaNex
                         // There is no lower bound, so repeated shrinking can make the size zero or
                         // negative.
                         m_fontSizeBibleProjection -= 0.1;
-                        Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString();
+                        Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferenceProjection();
                     }
                     else
                     {
                         m_fontSizeBiblePreview -= 0.1;
-                        Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString();
+                        Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferencePreview();
                     }
                 }
@@ -608,13 +611,13 @@ namespace TorlaNex
                     if (BibleProjectionScreen.OnProjectionScreen)
                     {
                         m_projectionfontSize -= 0.1;
-                        Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString();
+                        Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemProjection();
                     }
                     else
                     {
                         m_previewfontSize -= 0.1;
-                        Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString();
+                        Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemPreview();
                     }
                 }
@@ -822,7 +825,7 @@ namespace TorlaNex
             string html = "<!DOCTYPE html><html>\r\n<head>\r\n<style type = \"text/css\"> \r\n ";
             html += " body { background-color: black;  overflow: hidden; } \r\n";
             html += " .element { line-height: 95vh; height: 95vh; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: -1px -1px 0 #000, 1px -1px 0 #000, -1px 1px 0 #000,\t1px 1px 0 #000; } \r\n"; 
-            html += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
+            html += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
             html += "</style>\r\n </head>\r\n <body>\r\n";
             html += "<div class=\"element\" >";
             html += "<p>" + message + "</p></div>";
@@ -842,13 +845,13 @@ namespace TorlaNex
             // browser height instead of 95%. For example, at 600 px this gives 540 px instead of
             // 570 px.
             double pixels = (currentDisplayItem == 0) ? previewBrowser.Height * 0.9 : previewBrowser.Height * 0.95;
-            string height = pixels.ToString() + "px";
+            string height = pixels.ToString(CultureInfo.InvariantCulture) + "px";
 
             string html = "<!DOCTYPE html><html>\r\n<head>\r\n<style type = \"text/css\"> \r\n ";
             html += " body { background-color: black; } \r\n";
             html += " .element { line-height: " + height + "; height: " + height + "; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: -2px -2px 0 #000, 2px -2px 0 #000, -2px 2px 0 #000, 2px 2px 0 #000; } \r\n";
             // The projection page uses the preview font size, not m_projectionfontSize.
-            html += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
+            html += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
             html += "</style>\r\n </head>\r\n <body>\r\n";
             html += "<div class=\"element\" >";
             html += "<p>" + message + "</p></div>";
@@ -900,10 +903,11 @@ namespace TorlaNex
                     {
                         if (objPres != null)
                         {
-                            objPres.Close();
+                            Microsoft.Office.Interop.PowerPoint.Presentation closing = objPres;
                             objPres = null;
                             PptTimer.Stop();
                             pptTransitionCounter.Text = "";
+                            closing.Close();
                         }
                     }
                     catch (Exception)

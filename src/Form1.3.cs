@@ -43,7 +43,7 @@ namespace TorlaNex
             header += @" .element { line-height: 90vh; height: 90vh; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; } 
 ";
             header += @" .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: "
-               + m_previewfontSize.ToString() + @"em; margin-top: 0; margin-bottom: 0;} 
+               + m_previewfontSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; margin-top: 0; margin-bottom: 0;} 
  ";
 
             header += @"</style>
@@ -66,7 +66,7 @@ namespace TorlaNex
                 // Add copyright info on first slide
                 if ((currentDisplayItem == 0) && (g_song.Author != null) && g_song.Author.Length > 0)
                     header += @"
-<div  style=""position: fixed; bottom: 2px; font-weight: bold; font-size: " + (m_previewfontSize / 2).ToString() + @"em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; "">"
+<div  style=""position: fixed; bottom: 2px; font-weight: bold; font-size: " + (m_previewfontSize / 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; "">"
                         + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
                 header += @"
 ";
@@ -111,7 +111,7 @@ namespace TorlaNex
             header += @" .element { line-height: 95vh; height: 95vh; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: 1px 1px 3px black, 0 0 3px black, 0 0 3px black; } 
 ";
             header += @" .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: "
-               + m_projectionfontSize.ToString() + @"em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} 
+               + m_projectionfontSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} 
  ";
 
             header += @"</style>
@@ -139,7 +139,7 @@ namespace TorlaNex
                 // Add copyright info on first slide
                 if ((currentDisplayItem == 0) && (g_song.Author != null) && g_song.Author.Length > 0)
                     header += @"
-<div id=""footer"" style=""position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2).ToString() + @"em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; "">"
+<div id=""footer"" style=""position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; "">"
                         + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
 
                 header += @"
@@ -148,7 +148,7 @@ namespace TorlaNex
             header += @"</body></html>
 ";
 
-            BibleProjectionScreen.ShowOnProjectionScreen(header, g_song.Background);
+            BibleProjectionScreen.ShowOnProjectionScreen(header, g_song?.Background);
         }
 
         private void ShowSongProjection2()
@@ -184,7 +184,7 @@ namespace TorlaNex
             header += @" .element { line-height: 95vh; height: 95vh; text-align: center; font-weight: bold; color: white; text-shadow: 1px 1px 3px black, 0 0 3px black, 0 0 3px black; } 
 ";
             header += @" .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: "
-               + m_projectionfontSize.ToString() + @"em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} 
+               + m_projectionfontSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} 
  ";
 
             header += @"</style>
@@ -211,7 +211,7 @@ namespace TorlaNex
                     // Add copyright info on first slide
                     if ((i == 0) && (g_song.Author != null) && g_song.Author.Length > 0)
                         header += @"
-<div id=""footer"" style=""position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2).ToString() + @"em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; "">"
+<div id=""footer"" style=""position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; "">"
                             + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
 
                     header += @"</div>";
@@ -569,7 +569,7 @@ namespace TorlaNex
                 {
                     if (powerPoint != null && !powerPoint.HasExited) powerPoint.CloseMainWindow();
                     foreach (var screen in YouTubeScreens)
-                        if (screen.Url.ToString() == g_song.Background)
+                        if (screen.Url != null && screen.Url.ToString() == g_song.Background)
                         {
                             screen.ShowOnProjectionScreen();
                         }
@@ -716,7 +716,7 @@ namespace TorlaNex
             header += @" html, body { width: 100%; height: 100%;	} ";
             header += @" html { display: table; } ";
             header += @" body { display: table-cell; vertical-align: middle; color: white;
-					 font-size: " + (fontSize).ToString() + @"em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; } ";
+					 font-size: " + (fontSize).ToString(System.Globalization.CultureInfo.InvariantCulture) + @"em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; } ";
             header += @" h2 {  font-style: italic; font-size: 1.2em; } 
  ";
             header += @" h3, h4,ol,a { display: none; } 

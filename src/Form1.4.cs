@@ -38,7 +38,7 @@ namespace TorlaNex
             }
 
             // The lyric block is built only when not faded to background and not faded to blank.
-            // Otherwise the head and style tag are left open and the page ends after the script.
+            // Otherwise the page holds only the script after the closed style and head.
             if (!fadedToBackground && !fadedToBlank)
             {
                 html += " html, body { width: 100%; height: 100%;\t} ";
@@ -46,7 +46,7 @@ namespace TorlaNex
                 // The doubled braces produce literal CSS braces inside the interpolated string.
                 // fontSize is in em, so a setting of 2.5 gives "font-size: 2.5em".
                 html += " body { display: table-cell; vertical-align: middle; color: white;" +
-                    $"\r\n\t\t\t\t\t font-size: {fontSize}em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; }} ";
+                    $"\r\n\t\t\t\t\t font-size: {fontSize.ToString(System.Globalization.CultureInfo.InvariantCulture)}em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; }} ";
                 html += " h2 {  font-style: italic; font-size: 1.2em; } \r\n ";
                 html += " h3, h4,ol,a { display: none; } \r\n ";
                 html += " div {  font-weight: bold;  margin: 0.5%; } \r\n ";
@@ -66,6 +66,7 @@ namespace TorlaNex
                 html += "</div>";   // mySlides
                 html += "\r\n";
             }
+            else html += "</style>\r\n </head>\r\n <body>\r\n";
 
             // myIndex is written even when the page is faded, so the page script always has a
             // value. An empty versesCombo gives -1.
@@ -137,16 +138,16 @@ namespace TorlaNex
             }
             else
             {
-                // A PowerPoint process that has already exited keeps its reference here; only a
-                // live one is closed and cleared.
+                // A live PowerPoint process is asked to close its window; either way the process
+                // object is closed and cleared.
                 if (powerPoint != null)
                 {
                     if (!powerPoint.HasExited)
                     {
                         powerPoint.CloseMainWindow();
-                        powerPoint.Close();
-                        powerPoint = null;
                     }
+                    powerPoint.Close();
+                    powerPoint = null;
                 }
                 bibleControls.Visible = false;
                 mediaControls.Visible = false;
@@ -193,10 +194,10 @@ namespace TorlaNex
 
         private void onFormLoad(object sender, EventArgs e)
         {
-            m_previewfontSize = Convert.ToDouble(Settings.Default.PreviewScreenFontSize);
-            m_projectionfontSize = Convert.ToDouble(Settings.Default.ProjectionScreenFontSize);
-            m_fontSizeBiblePreview = Convert.ToDouble(Settings.Default.PreviewScreenBibleFontSize);
-            m_fontSizeBibleProjection = Convert.ToDouble(Settings.Default.ProjectionScreenBibleFontSize);
+            m_previewfontSize = Convert.ToDouble(Settings.Default.PreviewScreenFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            m_projectionfontSize = Convert.ToDouble(Settings.Default.ProjectionScreenFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            m_fontSizeBiblePreview = Convert.ToDouble(Settings.Default.PreviewScreenBibleFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            m_fontSizeBibleProjection = Convert.ToDouble(Settings.Default.ProjectionScreenBibleFontSize, System.Globalization.CultureInfo.InvariantCulture);
             string cloudSyncCode = Settings.Default.Password;
 
             // The 40 ms timer only refreshes the combo when m_refreshMeetingSongs is set. Other
@@ -505,6 +506,7 @@ namespace TorlaNex
             {
                 g.DrawImage(bmpIn, r, r.X, r.Y, r.Width, r.Height, GraphicsUnit.Pixel, imageAtt);
             }
+            imageAtt.Dispose();
 
             return bmpOut;
         }
@@ -569,7 +571,8 @@ namespace TorlaNex
                 try
                 {
                     // Titles of 3 characters or fewer are left out. On a read error the user may
-                    // reset, which deletes the database file, and an empty list is returned.
+                    // reset, which closes and deletes the database file, and an empty list is
+                    // returned.
                     names = s.Query()
                                 .Where(x => x.AugmentedTitle.Length > 3)
                                 .OrderBy(x => x.AugmentedTitle, Query.Ascending)
@@ -582,11 +585,13 @@ namespace TorlaNex
                     string message = "Error reading songs database. Reset?";
                     Form f = new Form(){ TopMost = true };
                     DialogResult result = MessageBox.Show(f, message, "Database error!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                    f.Dispose();
 
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         try
                         {
+                            db.Dispose();
                             File.Delete(songDb);
                         }
                         catch( Exception ex )
@@ -595,6 +600,7 @@ namespace TorlaNex
                             SimpleLogger.SimpleLog.ErrorFormat("Failed to delete songs database! {0}", ex.Message);
                             var form = new Form() { TopMost = true };
                             MessageBox.Show(form, message1, "Database error!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            form.Dispose();
                         }
                      }
                 }

@@ -121,10 +121,10 @@ namespace TorlaNex
                                     // the following '<'.
                                     if(currentList.Count() > 0)
                                     {
-                                        // Dictionary.Add throws when a section label repeats in
-                                        // this branch, unlike the later branches which append
-                                        // "_1". The exception reaches the outer catch and the song
-                                        // is not stored.
+                                        // A repeated label gets "_1" appended, as in the later
+                                        // branches.
+                                        while (newSong.Items.ContainsKey(currentSection))
+                                            currentSection += "_1";
                                         newSong.Items.Add(currentSection, currentList);
                                         newSong.ItemKeys.Add(currentSection);
                                         currentList = new List<string>();
@@ -177,7 +177,9 @@ namespace TorlaNex
                                 }
                             }
                             // The last section is added even when its list is empty. A repeated
-                            // label here throws just like above.
+                            // label gets "_1" appended just like above.
+                            while (newSong.Items.ContainsKey(currentSection))
+                                currentSection += "_1";
                             newSong.Items.Add(currentSection, currentList);
                             newSong.ItemKeys.Add(currentSection);
                             // Title plus " ()" is Title.Length + 3. A shorter value means no lyric
@@ -261,6 +263,8 @@ namespace TorlaNex
                                 currentSection = theLine.AfterLast(">");
                             else if (theLine.Length == 0 && currentSection.Length > 0)
                             {
+                                while (newSong.Items.ContainsKey(currentSection))
+                                    currentSection += "_1";
                                 newSong.ItemKeys.Add(currentSection);
                                 newSong.Items.Add(currentSection, currentList);
                                 currentSection = "";
@@ -628,12 +632,16 @@ namespace TorlaNex
                                     // No is the default button, so pressing Enter keeps the stored
                                     // version.
                                     if (Properties.Settings.Default.OverwriteSongs.Equals("Ask each time"))
-                                        dr = MessageBox.Show(new Form() { TopMost = true }, "Song already in database. Overwrite?", "Overwrite?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                                        using (Form owner = new Form() { TopMost = true })
+                                            dr = MessageBox.Show(owner, "Song already in database. Overwrite?", "Overwrite?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                                     if (dr == DialogResult.Yes)
                                     {
                                         // overwrite
+                                        existingSong.Title = newSong.Title;
                                         existingSong.ItemKeys = newSong.ItemKeys;
                                         existingSong.Items = newSong.Items;
+                                        if (newSong.Author.Length > 0 && !newSong.Author.ToLower().Equals("unknown"))
+                                            existingSong.Author = newSong.Author;
                                         if (newSong.CCLI.Length > 0 && !newSong.CCLI.ToLower().Equals("unknown"))
                                             existingSong.CCLI = newSong.CCLI;
                                         if (newSong.Copyright.Length > 0)
@@ -932,7 +940,8 @@ namespace TorlaNex
         {
             // Only fills with BackColor. base.OnPaint is not called, so Paint handlers are not
             // raised.
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), this.ClientRectangle);
+            using (SolidBrush brush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(brush, this.ClientRectangle);
         }
     }
 }

@@ -76,9 +76,8 @@ namespace TorlaNex
 
         internal bool IsPaused()
         {
-            // Returns false whenever pause is unavailable, for example before any media has
-            // played.
-            if (axWindowsMediaPlayer1.Ctlcontrols["pause"])
+            // Returns false whenever play is unavailable, for example when nothing is loaded.
+            if (axWindowsMediaPlayer1.Ctlcontrols["play"])
             {
                 return axWindowsMediaPlayer1.playState == WMPPlayState.wmppsPaused;
             }

@@ -36,6 +36,7 @@ namespace TorlaNex
             {
                 components.Dispose();
             }
+            if (disposing) panelFadeTimer?.Dispose();
             base.Dispose(disposing);
         }
 

@@ -89,6 +89,11 @@ namespace TorlaNex
         private void PopulateSongsPanel()
         {
             int count = 0;
+            foreach (Control old in panSongsList.Controls.Cast<Control>().ToList())
+            {
+                old.Font.Dispose();
+                old.Dispose();
+            }
             panSongsList.Controls.Clear();
             Button btn;
             // Buttons are 5% of the form height and stacked from y = 6. A 1080 px form gives 54 px
@@ -97,9 +102,9 @@ namespace TorlaNex
 
             foreach (Song aug in performanceSongs.Values)
             {
-                // Every rebuild, including each Resize, sets augmentedTitle back to the first song
-                // in enumeration order.
-                if (count == 0)
+                // The first song in enumeration order becomes the current one only when the
+                // current one is not in the list, at the start or after a removal.
+                if (count == 0 && !performanceSongs.Values.Any(s => s.AugmentedTitle == augmentedTitle))
                     augmentedTitle = aug.AugmentedTitle;
 
                 btn = new Button();

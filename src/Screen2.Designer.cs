@@ -242,7 +242,7 @@ namespace TorlaNex
 
             double messageHeight = ((double)this.Height) * 0.95;
 
-            String messageHeightStr = messageHeight.ToString() + "px";
+            String messageHeightStr = messageHeight.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px";
 
             String fontSizeStringValue = "1";
 

@@ -54,7 +54,9 @@ namespace TorlaNex
         {
             currentTip++;
             currentTip %= tipImages.Length;
+            Image shown = pictureBox1.Image;
             pictureBox1.Image = System.Drawing.Image.FromFile(tipImages[currentTip]);
+            shown?.Dispose();
 
         }
 
@@ -284,6 +286,7 @@ namespace TorlaNex
             {
                 components.Dispose();
             }
+            if (disposing) pictureBox1.Image?.Dispose();
             base.Dispose(disposing);
         }
 

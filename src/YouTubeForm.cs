@@ -31,6 +31,7 @@ var player = document.getElementById('player'), playing = false, time = 0, volum
 setInterval(function() { if (playing) time += 0.25; }, 250);
 function post(func, args) { player.contentWindow.postMessage(JSON.stringify({ event: 'command', func: func, args: args || [] }), '*'); }
 function playPause() { playing = !playing; post(playing ? 'playVideo' : 'pauseVideo'); }
+function stop() { playing = false; time = 0; post('stopVideo'); }
 function seek(step) { endSeek(); seekTimer = setInterval(function() { time = Math.max(0, time + step); post('seekTo', [time, true]); }, 250); }
 function ff() { seek(5); }
 function rew() { seek(-5); }
@@ -81,6 +82,7 @@ function stopFade() { clearInterval(fadeTimer); fadeTimer = null; }
         }
 
         internal void PlayPause() => webView21.ExecuteScriptAsync("playPause()");
+        internal void Stop() => webView21.ExecuteScriptAsync("stop()");
         internal void FF() => webView21.ExecuteScriptAsync("ff()");
         internal void Rew() => webView21.ExecuteScriptAsync("rew()");
         internal void Home() => webView21.ExecuteScriptAsync("home()");

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using TorlaNex;
 using TorlaNex.Properties;
@@ -87,6 +89,39 @@ namespace TorlaNex.Tests
             Assert.Equal("gotoDiv(0)", LastScript());
             Assert.Equal(0, form.versesCombo.SelectedIndex);
             form.Close();
+        }
+
+        [Fact]
+        public void SongProjectionWithNothingSelectedShowsAnEmptyPage()
+        {
+            var form = Harness.NewForm();
+            Harness.Call(form, "ShowSongProjection");
+            Assert.True(Harness.Pump(() => Projected().Contains("<body id=\"body\">")), Projected());
+            Assert.True(Form1.BibleProjectionScreen.OnProjectionScreen);
+            form.Close();
+        }
+
+        [Fact]
+        public void BiblePageUnderACommaCultureWritesItsSizeWithADotAndFadedClosesItsHead()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var form = WithBible();
+                Send(form);
+                Assert.Contains("font-size: " + Settings.Default.ProjectionScreenBibleFontSize + "em;", Projected());
+                Harness.Call(form, "FadeToBlank_click", null, EventArgs.Empty);
+                Harness.Call(form, "fontGrowButton_click", null, EventArgs.Empty);
+                Assert.True(Harness.Pump(() => !Projected().Contains("mySlides")), Projected());
+                Assert.Contains("</style>\r\n </head>\r\n <body>\r\n<script>", Projected());
+                Harness.Call(form, "fontShrinkButton_click", null, EventArgs.Empty);
+                form.Close();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -143,9 +143,13 @@ namespace TorlaNex.Tests
             Assert.Equal("document.getElementById('top').click()", sheet.Scripts.Last());
             Assert.Contains(Harness.Get<Label>(pf, "lbRTC").Text, new[] { DateTime.Now.AddMinutes(-1).ToShortTimeString(), DateTime.Now.ToShortTimeString() });
 
+            On(pf, "btNextSong_Click");
+            var button = songs.Controls[0];
+            On(pf, "PerformForm_Resize");
             Harness.AnswerNextDialog(DialogResult.Yes);
             On(pf, "btDelete_Click");
-            Assert.Single(songs.Controls);
+            Assert.Equal("Amazing Grace", songs.Controls.Cast<Control>().Single().Text);
+            Assert.True(button.IsDisposed);
             pf.Close();
             form.Close();
         }
@@ -230,7 +234,7 @@ namespace TorlaNex.Tests
         // Types the names into Mono's open-file dialog and presses Open, as the operator would.
         static void ChooseInNextFileDialog(string names)
         {
-            var timer = new Timer { Interval = 100 };
+            var timer = new Timer { Interval = 1000 };   // Mono's file dialog hangs when closed while its thumbnail thread runs
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);

@@ -130,6 +130,18 @@ namespace TorlaNex.Tests
         }
 
         [Theory]
+        [InlineData("wchord.html")]
+        [InlineData("songheader.html")]
+        public void RepeatedVerseNamesGetASuffix(string page)
+        {
+            var form = Harness.NewForm();
+            form.ProcessDocument(Page(page).Replace("Verse 2", "Verse 1"));
+
+            Assert.Equal(new[] { "Verse 1", "Verse 1_1" }, Form1.g_song.ItemKeys);
+            form.Close();
+        }
+
+        [Theory]
         [InlineData("CCLI Licence No.")]
         [InlineData("CCLI License #")]
         public void SongHeaderPageEndsAtEitherLicenceSpelling(string licence)
