@@ -458,7 +458,7 @@ namespace TorlaNex {
                 string s = Microsoft.VisualBasic.Interaction.InputBox("Type the name of the song below", "Find Song", "Song title here", -1, -1);
                 if (s.Length == 0)
                     return;
-                s = s.Replace(" ", "+");
+                s = System.Web.HttpUtility.UrlEncode(s);
 
                 songSelect.webView21.Source = new System.Uri("https://songselect.ccli.com/search/results?SearchText="+s, System.UriKind.Absolute);
                 songSelect.Show();
@@ -503,7 +503,7 @@ namespace TorlaNex {
             else
             if (name.Length > 0)     // user typed description
             {
-                string s = "https://www.youtube.com/results?search_query=" + name.Replace(" ", "+");
+                string s = "https://www.youtube.com/results?search_query=" + System.Web.HttpUtility.UrlEncode(name);
 
                 worshipTeam.webView21.Source = new System.Uri(s, System.UriKind.Absolute);
                 worshipTeam.youTubeTitle = name;

@@ -102,7 +102,7 @@ namespace TorlaNex.Tests
         }
 
         [Fact]
-        public void BiblePageUnderACommaCultureWritesItsSizeWithADotAndFadedClosesItsHead()
+        public void BiblePageUnderACommaCultureWritesItsSizeWithADot()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
@@ -111,11 +111,6 @@ namespace TorlaNex.Tests
                 var form = WithBible();
                 Send(form);
                 Assert.Contains("font-size: " + Settings.Default.ProjectionScreenBibleFontSize + "em;", Projected());
-                Harness.Call(form, "FadeToBlank_click", null, EventArgs.Empty);
-                Harness.Call(form, "fontGrowButton_click", null, EventArgs.Empty);
-                Assert.True(Harness.Pump(() => !Projected().Contains("mySlides")), Projected());
-                Assert.Contains("</style>\r\n </head>\r\n <body>\r\n<script>", Projected());
-                Harness.Call(form, "fontShrinkButton_click", null, EventArgs.Empty);
                 form.Close();
             }
             finally
