@@ -480,8 +480,8 @@ namespace TorlaNex {
                 {
                     if (r == System.Windows.Forms.DialogResult.OK)
                     {
-                        url = frm.item1;
-                        name = frm.item2;
+                        url = frm.youTubeLink;
+                        name = frm.videoName;
                     }
                     else
                     {
@@ -712,7 +712,7 @@ namespace TorlaNex {
 
                 System.Object item = songsCombo.Items[clickedSong];
 
-                System.Collections.Generic.KeyValuePair<System.String, Song> g_Song =
+                System.Collections.Generic.KeyValuePair<System.String, Song> movedEntry =
                     g_songs.ElementAt(clickedSong);
 
                 songsCombo.Items.RemoveAt(clickedSong);
@@ -722,12 +722,12 @@ namespace TorlaNex {
 
                 if (index < 0) {
                     songsCombo.Items.Add(item);
-                    list.Add(g_Song);
+                    list.Add(movedEntry);
                     songsCombo.SelectedIndex = songsCombo.Items.Count - 1;
                 }
                 else {
                     songsCombo.Items.Insert(index, item);
-                    list.Insert(index, g_Song);
+                    list.Insert(index, movedEntry);
                     songsCombo.SelectedIndex = index;
                 }
 

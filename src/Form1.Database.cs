@@ -157,7 +157,7 @@ namespace TorlaNex
                 powerPointControls.Visible = false;
                 YouTubeScreensHide(false);
                 if (BibleProjectionScreen.OnProjectionScreen) BibleProjectionScreen.Hyde();
-                ProgectionScreen.Hyde();
+                ProjectionScreen.Hyde();
                 mediaDisplay.Hyde();
             }
         }
@@ -532,12 +532,12 @@ namespace TorlaNex
 
                         // Songs are matched by Title. An existing song only gets its ChordsData
                         // replaced; other fields keep their stored values.
-                        Song ss = s.Find(x => x.Title == l_song.Title).FirstOrDefault();
+                        Song existingSong = s.Find(x => x.Title == l_song.Title).FirstOrDefault();
 
-                        if (ss != null)
+                        if (existingSong != null)
                         {
-                            ss.ChordsData = l_song.ChordsData;
-                            s.Update(ss);
+                            existingSong.ChordsData = l_song.ChordsData;
+                            s.Update(existingSong);
                         }
                         else
                         {

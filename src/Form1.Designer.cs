@@ -722,7 +722,7 @@ namespace TorlaNex
             this.bibleSearchCombo.TabIndex = 20;
             this.bibleSearchCombo.Tag = "";
             this.toolTipLong.SetToolTip(this.bibleSearchCombo, "Type reference, e.g. Ex 15 or Gal 3;2-8\n Then press Enter.");
-            this.bibleSearchCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.bibleSearchCombo_KeyDown);
+            this.bibleSearchCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.bibleSearchCombo_KeyUp);
             this.bibleSearchCombo.SelectedIndexChanged += new System.EventHandler(this.BibleSearchCombo_SelectedIndexChanged);
             // 
             // bibleVersionCombo
@@ -737,7 +737,7 @@ namespace TorlaNex
             this.bibleVersionCombo.Size = new System.Drawing.Size(99, 33);
             this.bibleVersionCombo.TabIndex = 21;
             this.toolTipLong.SetToolTip(this.bibleVersionCombo, "Choose a Bible translation.");
-            this.bibleVersionCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.bibleSearchCombo_KeyDown);
+            this.bibleVersionCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.bibleSearchCombo_KeyUp);
             // 
             // button_addSongToMeeting
             // 

@@ -314,16 +314,16 @@ namespace TorlaNex
             if (fadedToBlank)
             {
                 // Update the display
-                ProgectionScreen.SetBackgroundZoom = null;
-                ProgectionScreen.ShowOnProjectionScreen();
+                ProjectionScreen.SetBackgroundZoom = null;
+                ProjectionScreen.ShowOnProjectionScreen();
             }
             else
             {
                 // Update the display
-                ProgectionScreen.VerseText = "";
-                ProgectionScreen.FooterText = "";
-                ProgectionScreen.SetBackgroundZoom = g_song.Background;
-                ProgectionScreen.ShowOnProjectionScreen();
+                ProjectionScreen.VerseText = "";
+                ProjectionScreen.FooterText = "";
+                ProjectionScreen.SetBackgroundZoom = g_song.Background;
+                ProjectionScreen.ShowOnProjectionScreen();
             }
         }
 
@@ -382,15 +382,15 @@ namespace TorlaNex
             if (fadedToBlank)
             {
                 // Update the display
-                ProgectionScreen.SetBackgroundZoom = null;
-                ProgectionScreen.ShowOnProjectionScreen();
+                ProjectionScreen.SetBackgroundZoom = null;
+                ProjectionScreen.ShowOnProjectionScreen();
             }
             else
             {
-                ProgectionScreen.VerseText = "";
-                ProgectionScreen.FooterText = "";
-                ProgectionScreen.SetBackgroundZoom = g_song.Items[slide][0];
-                ProgectionScreen.ShowOnProjectionScreen();
+                ProjectionScreen.VerseText = "";
+                ProjectionScreen.FooterText = "";
+                ProjectionScreen.SetBackgroundZoom = g_song.Items[slide][0];
+                ProjectionScreen.ShowOnProjectionScreen();
             }
         }
         private void ShowSlideshowProjection2()

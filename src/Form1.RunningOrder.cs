@@ -231,7 +231,7 @@ namespace TorlaNex
 
         }
 
-        private void bibleSearchCombo_KeyDown(object sender, KeyEventArgs e)
+        private void bibleSearchCombo_KeyUp(object sender, KeyEventArgs e)
         {
             if(e.KeyData == Keys.Return)
             {

@@ -59,7 +59,7 @@ namespace TorlaNex
                         newSong.Copyright = "Unknown";
                         // Chord data is built from the raw page html.
                         newSong.ChordsData = doDyslexiaMode(html);
-                        bool needsTitle = false;
+                        bool titleAugmented = false;
 
                         start = doc.IndexOf("<title");
                         if (start > 0)
@@ -162,14 +162,14 @@ namespace TorlaNex
                                         else
                                         {
                                             currentList.Add(theLine);
-                                            // needsTitle becomes true after the first kept lyric
+                                            // titleAugmented becomes true after the first kept lyric
                                             // line, so only that line is used. E.g. Title "Amazing
                                             // Grace" with first line "Amazing grace, how sweet the
                                             // sound," gives "Amazing Grace (Amazing grace, how
                                             // sweet the sound)".
-                                            if (!needsTitle)
+                                            if (!titleAugmented)
                                             {
-                                                needsTitle = true;
+                                                titleAugmented = true;
                                                 newSong.AugmentedTitle = newSong.Title + " (" + theLine.Trim(new char[]{',', '.', '?', '!', ';', ':', '(', ')' }) + ")";
                                             }
                                         }
@@ -189,7 +189,7 @@ namespace TorlaNex
                                 SimpleLog.WarningFormat("Song augmented title is '{0}'.", newSong.AugmentedTitle);
                             }
                         }
-                        DoThisBit(newSong);
+                        SaveSongAndAddToMeeting(newSong);
                     }
                 }
                 else if (doc.Contains("SongSelect") && doc.Contains("song-header")) // CCLI without chords
@@ -204,7 +204,7 @@ namespace TorlaNex
                     newSong.Author = "Unknown";
                     newSong.CCLI = "unknown";
                     newSong.Copyright = "Unknown";
-                    bool needsTitle = false;
+                    bool titleAugmented = false;
 
                     // song info
                     start = doc.IndexOf("song-header") + 13;
@@ -287,7 +287,7 @@ namespace TorlaNex
                             // Must stay in step with the foreach position for the lookahead above.
                             lineCounter++;
                         }
-                        DoThisBit(newSong);
+                        SaveSongAndAddToMeeting(newSong);
                     }
                 }
                 else if (doc.Contains("SongSelect") && doc.Contains("Lyrics for")) // CCLI Song Lyrics
@@ -304,7 +304,7 @@ namespace TorlaNex
                         newSong.Author = "Unknown";
                         newSong.CCLI = "unknown";
                         newSong.Copyright = "Unknown";
-                        var needsTitle = false;
+                        var titleAugmented = false;
 
                         // 19 skips song-viewer-title"> (17 + 2 characters).
                         start = doc.IndexOf("song-viewer-title") + 19;
@@ -381,9 +381,9 @@ namespace TorlaNex
                                 currentList = theLine.Split(new string[] { "<br>" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                                 if (currentList.Count() > 0)
                                 {
-                                    if (!needsTitle)
+                                    if (!titleAugmented)
                                     {
-                                        needsTitle = true;
+                                        titleAugmented = true;
                                         newSong.AugmentedTitle = newSong.Title + " (" + currentList[0].Trim(new char[]{',', '.', '?', '!', ';', ':', '(', ')' }) + ")";
                                     }
                                     // Repeated labels are made unique: "Chorus", "Chorus_1",
@@ -399,7 +399,7 @@ namespace TorlaNex
                         }
                         while (start > 25);
 
-                        DoThisBit(newSong);
+                        SaveSongAndAddToMeeting(newSong);
                     }
                 }
                 else if (doc.Contains("SongSelect") && doc.Contains("Chord Sheet for")) // CCLI Chords and lyrics
@@ -418,7 +418,7 @@ namespace TorlaNex
                         newSong.Copyright = "Unknown";
                         // Chord data is taken from the full page before doc is trimmed below.
                         newSong.ChordsData = doDyslexiaMode(html);
-                        bool needsTitle = false;
+                        bool titleAugmented = false;
 
                         start = doc.IndexOf("content-title");
                         // A missing <h1> gives -1 + 4 = 3, which fails the test.
@@ -528,9 +528,9 @@ namespace TorlaNex
                                     currentList = theLine.Split(new string[] { "<" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                                     if (currentList.Count() > 0)
                                     {
-                                        if (!needsTitle)
+                                        if (!titleAugmented)
                                         {
-                                            needsTitle = true;
+                                            titleAugmented = true;
                                             newSong.AugmentedTitle = newSong.Title + " (" + currentList[0].Trim(new char[] { ' ', '\r', '\n', ',', '.', '?', '!', ';', ':', '(', ')' }) + ")";
                                         }
                                         while (newSong.Items.ContainsKey(currentSection))
@@ -543,7 +543,7 @@ namespace TorlaNex
                         }
                         while (start > 25 && end > 0);
 
-                        DoThisBit(newSong);
+                        SaveSongAndAddToMeeting(newSong);
                     }
                 }
             }
@@ -561,7 +561,7 @@ namespace TorlaNex
         /// Returns false without saving when there is no title or no section. Otherwise it saves,
         /// caches, lists and persists the song.
         /// </summary>
-        internal bool DoThisBit(Song newSong)
+        internal bool SaveSongAndAddToMeeting(Song newSong)
         {
             if ((newSong.Title == null || newSong.Title.Length == 0 || newSong.ItemKeys.Count == 0))
                 return false;
@@ -915,9 +915,9 @@ namespace TorlaNex
             {
                 // Walks all top-level windows until FindWindowEx returns zero.
                 iPtr = FindWindowEx(IntPtr.Zero, iPtr, null, null);
-                int iProcess_;
-                GetWindowThreadProcessId(iPtr, out iProcess_);
-                if (iProcess_ == process) apRet[iCount++] = iPtr;
+                int processId;
+                GetWindowThreadProcessId(iPtr, out processId);
+                if (processId == process) apRet[iCount++] = iPtr;
             } while (iPtr != IntPtr.Zero);
             // Trims the array to the windows actually found.
             Array.Resize(ref apRet, iCount);

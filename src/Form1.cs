@@ -34,11 +34,11 @@ namespace TorlaNex
         static extern int SetForegroundWindow(IntPtr hWnd);
 
         [DllImport("user32")] //this is for calling user32 dll 
-        public static extern long SetWindowPos(IntPtr hwnd, int hWndInsertAfter, int X, int y, int cx, int cy, int wFlagslong); //this is a function belongs to user32 
+        public static extern long SetWindowPos(IntPtr hwnd, int hWndInsertAfter, int X, int y, int cx, int cy, int wFlags); //this is a function belongs to user32 
         #endregion
         BackgroundWorker backgroundWorker1;
         string g_creationTime;
-        internal SongScreen ProgectionScreen;
+        internal SongScreen ProjectionScreen;
         Microsoft.Office.Interop.PowerPoint.Application oPPT = null;
         Microsoft.Office.Interop.PowerPoint.Presentations objPresSet;
         Microsoft.Office.Interop.PowerPoint.Presentation objPres;
@@ -196,7 +196,7 @@ namespace TorlaNex
             // InitializeComponent.
             BibleProjectionScreen = new BibleForm(this);
             previewBrowser = new PreviewBrowser(this);
-            ProgectionScreen = new SongScreen(this);
+            ProjectionScreen = new SongScreen(this);
             InitializeComponent();
             // This runs before the background licence check is started below, so the title and the
             // enabled states that follow come from whatever licence data is current at

@@ -100,15 +100,15 @@ namespace TorlaNex
             // buttons at 6, 60, 114 and so on.
             int heightbt = 5 * this.Height / 100;
 
-            foreach (Song aug in performanceSongs.Values)
+            foreach (Song song in performanceSongs.Values)
             {
                 // The first song in enumeration order becomes the current one only when the
                 // current one is not in the list, at the start or after a removal.
                 if (count == 0 && !performanceSongs.Values.Any(s => s.AugmentedTitle == augmentedTitle))
-                    augmentedTitle = aug.AugmentedTitle;
+                    augmentedTitle = song.AugmentedTitle;
 
                 btn = new Button();
-                btn.Text = aug.Title;
+                btn.Text = song.Title;
                 btn.Size = new Size(30 * this.Width / 100, (int)heightbt);
                 btn.Font = new Font("Microsoft Sans Serif", 12.0f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
                 btn.Location = new Point(3, 6 + (count * heightbt));

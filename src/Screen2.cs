@@ -172,12 +172,12 @@ namespace TorlaNex
 
         private void setFormLocation(Form form, Screen screen)
         {
-            Rectangle workingArea = screen.Bounds;
+            Rectangle bounds = screen.Bounds;
             form.SetBounds(
-             workingArea.X,
-             workingArea.Y,
-             workingArea.Width,
-             workingArea.Height);
+             bounds.X,
+             bounds.Y,
+             bounds.Width,
+             bounds.Height);
         }
 
 
@@ -246,38 +246,38 @@ namespace TorlaNex
 
             String fontSizeStringValue = "1";
 
-            String cssFunnyBits = @"<!DOCTYPE html><html>
+            String html = @"<!DOCTYPE html><html>
 <head>
 <style type = ""text/css""> 
  " + @" body { background-color: black; } 
 ";
 
-            cssFunnyBits += @" .element { line-height: " + messageHeightStr + @"; height: " + messageHeightStr + @"; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: -1px -1px 0 #000, 1px -1px 0 #000, -1px 1px 0 #000,	1px 1px 0 #000; } 
+            html += @" .element { line-height: " + messageHeightStr + @"; height: " + messageHeightStr + @"; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: -1px -1px 0 #000, 1px -1px 0 #000, -1px 1px 0 #000,	1px 1px 0 #000; } 
 ";
 
-            cssFunnyBits += @" .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + fontSizeStringValue + @"em; margin-top: 0; margin-bottom: 0;} 
+            html += @" .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + fontSizeStringValue + @"em; margin-top: 0; margin-bottom: 0;} 
  ";
 
-            cssFunnyBits += @"</style>
+            html += @"</style>
  </head>
  <body>
 ";
 
-            cssFunnyBits += "<div class=\"element\" >";
+            html += "<div class=\"element\" >";
 
 
 
 
 
 
-            cssFunnyBits += "<p>" + message + "</p></div>";
+            html += "<p>" + message + "</p></div>";
 
 
-            cssFunnyBits += "\r\n";
-            cssFunnyBits += "</body></html>\r\n";
+            html += "\r\n";
+            html += "</body></html>\r\n";
 
 
-            DocumentText = cssFunnyBits;
+            DocumentText = html;
 
             this.Show();
 

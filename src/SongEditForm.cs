@@ -192,7 +192,7 @@ namespace TorlaNex
 
 
 
-                m_parent.DoThisBit(newSong);
+                m_parent.SaveSongAndAddToMeeting(newSong);
             }
             Close();
         }

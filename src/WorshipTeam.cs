@@ -85,7 +85,7 @@ namespace TorlaNex
                 }
                 else
                 {
-                    webView21.CoreWebView2.ExecuteScriptAsync(getLoginDetals());
+                    webView21.CoreWebView2.ExecuteScriptAsync(getLoginDetails());
                 }
             }
             else
@@ -124,7 +124,7 @@ namespace TorlaNex
             }
         }
 
-        string getLoginDetals()
+        string getLoginDetails()
         {
             string script = "document.getElementById('login-submit').onclick=function() \r\n                " +
                 "{ \r\n                    var elem = document.getElementById('username');\r\n" +
@@ -155,13 +155,13 @@ namespace TorlaNex
             return script;
         }
 
-        public struct JsonObject
+        public struct LoginDetails
         {
             public string Username;
             public string Password;
         }
 
-        public struct JsonObject2
+        public struct SongPartMessage
         {
             public string SongPart;
         }
@@ -175,16 +175,16 @@ namespace TorlaNex
 
                 if (formData.Contains("SongPart"))
                 {
-                    JsonObject2 jsonObject2 = JsonConvert.DeserializeObject<JsonObject2>(formData);
+                    SongPartMessage jsonObject2 = JsonConvert.DeserializeObject<SongPartMessage>(formData);
                     m_parent.versesCombo.SelectedIndex = int.Parse(jsonObject2.SongPart);
                     m_parent.versesCombo.Focus();
                     SendKeys.Send("{ENTER}");
                 }
                 else
                 {
-                    JsonObject jsonObject = JsonConvert.DeserializeObject<JsonObject>(formData);
-                    Properties.Settings.Default.Username = jsonObject.Username;
-                    Properties.Settings.Default.Password = jsonObject.Password;
+                    LoginDetails loginDetails = JsonConvert.DeserializeObject<LoginDetails>(formData);
+                    Properties.Settings.Default.Username = loginDetails.Username;
+                    Properties.Settings.Default.Password = loginDetails.Password;
                 }
             }
             catch

@@ -49,7 +49,7 @@ namespace TorlaNex.Tests
         {
             var box = Harness.Get<ComboBox>(form, "bibleSearchCombo");
             box.Text = text;
-            Harness.Call(form, "bibleSearchCombo_KeyDown", box, new KeyEventArgs(Keys.Return));
+            Harness.Call(form, "bibleSearchCombo_KeyUp", box, new KeyEventArgs(Keys.Return));
         }
 
         Form1 NewForm()
@@ -77,7 +77,7 @@ namespace TorlaNex.Tests
             var form = NewForm();
             var box = Harness.Get<ComboBox>(form, "bibleSearchCombo");
             box.SelectedItem = "Psalms";
-            Harness.Call(form, "bibleSearchCombo_KeyDown", box, new KeyEventArgs(Keys.Return));
+            Harness.Call(form, "bibleSearchCombo_KeyUp", box, new KeyEventArgs(Keys.Return));
             Assert.Equal("Psalms ", box.Text);
             Assert.Empty(form.songsCombo.Items);
             Type(form, box.Text + "23:1-2");

@@ -16,7 +16,7 @@ namespace TorlaNex.Tests
         static Form1 WithSong(string background = "")
         {
             var form = Harness.NewForm();
-            form.DoThisBit(new Song
+            form.SaveSongAndAddToMeeting(new Song
             {
                 Title = "Morning Has Broken", AugmentedTitle = "Morning Has Broken (Morning has broken)", Author = "Eleanor Farjeon", Copyright = "1931", CCLI = "", Background = background,
                 ItemKeys = new List<string> { "Verse 1", "Chorus", "Verse 2" },

@@ -112,7 +112,7 @@ namespace TorlaNex.Tests
         {
             var form = Harness.NewForm();
             foreach (string title in new[] { "Amazing Grace", "Plain", "Be Thou My Vision" })
-                form.DoThisBit(NewSong(title, title == "Plain" ? null : "<h2>" + title + "</h2>G C D"));
+                form.SaveSongAndAddToMeeting(NewSong(title, title == "Plain" ? null : "<h2>" + title + "</h2>G C D"));
             On(form, "DyslexiaButton_click");
             var pf = Harness.Get<PerformForm>(form, "pf");
             Assert.True(Harness.Pump(() => pf.Visible));
@@ -161,7 +161,7 @@ namespace TorlaNex.Tests
         {
             var form = Harness.NewForm();
             AddPowerPoint(form, MakePptx(1));
-            form.DoThisBit(NewSong("Plain", chords));
+            form.SaveSongAndAddToMeeting(NewSong("Plain", chords));
             Harness.Answered.Clear();
             Harness.AnswerNextDialog(DialogResult.OK);
             On(form, "DyslexiaButton_click");

@@ -12,7 +12,7 @@ namespace TorlaNex.Tests
         public void MainWindowOpensWithDatabaseListAndRefusedLicence()
         {
             var seed = Harness.NewForm();
-            seed.DoThisBit(new Song { Title = "Amazing Grace", AugmentedTitle = "Amazing Grace (Amazing grace)", Author = "John Newton", Copyright = "Public domain", CCLI = "", ItemKeys = new List<string> { "Verse 1" }, Items = new Dictionary<string, List<string>> { { "Verse 1", new List<string> { "Amazing grace" } } } });
+            seed.SaveSongAndAddToMeeting(new Song { Title = "Amazing Grace", AugmentedTitle = "Amazing Grace (Amazing grace)", Author = "John Newton", Copyright = "Public domain", CCLI = "", ItemKeys = new List<string> { "Verse 1" }, Items = new Dictionary<string, List<string>> { { "Verse 1", new List<string> { "Amazing grace" } } } });
             seed.Close();
 
             var form = Harness.NewForm(keepDatabases: true);
