@@ -77,7 +77,7 @@ namespace TorlaNex {
 
         private void helpButton_Click(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.Form form = new TipOfTheDay();        // the Tip Of The Day form
+            new TipOfTheDay();        // the Tip Of The Day form
         }
 
         private void ScrollTopButton_Click(object sender, System.EventArgs e)
@@ -503,9 +503,7 @@ namespace TorlaNex {
             else
             if (name.Length > 0)     // user typed description
             {
-                string s = "https://www.youtube.com/results?search_query=" + System.Web.HttpUtility.UrlEncode(name);
-
-                worshipTeam.webView21.Source = new System.Uri(s, System.UriKind.Absolute);
+                worshipTeam.webView21.Source = new System.Uri("https://www.youtube.com/results?search_query=" + System.Web.HttpUtility.UrlEncode(name), System.UriKind.Absolute);
                 worshipTeam.youTubeTitle = name;
                 songFullPreview.webView21.Visible =false;       
                 songSelect.Hide();
@@ -549,8 +547,7 @@ namespace TorlaNex {
         {
             System.Windows.Forms.OpenFileDialog browseDlg = new System.Windows.Forms.OpenFileDialog();
             browseDlg.Title = "Choose one or more media file(s)";
-            System.String path = TorlaNex.Properties.Settings.Default.VideoFilesPath;
-            browseDlg.InitialDirectory = path;
+            browseDlg.InitialDirectory = TorlaNex.Properties.Settings.Default.VideoFilesPath;
             browseDlg.Filter = "Media files |*.mp4; *.avi; *.mov; *.wmv; *.flv; *.m4a; *.3gp; *.mp3; *.jpg; *.jpeg; *.gif; *.webp; *.png; *.bmp;";
             browseDlg.FilterIndex = 2;
             browseDlg.DereferenceLinks = true;
@@ -559,10 +556,8 @@ namespace TorlaNex {
             if (browseDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 TorlaNex.Properties.Settings.Default.VideoFilesPath = System.IO.Path.GetDirectoryName(browseDlg.FileName);
 
-                foreach (System.String file in browseDlg.FileNames)
+                foreach (System.String filename in browseDlg.FileNames)
                 {
-                    System.String filename = file;
-
                     if (IsImage(filename)) {
                         Song song = new Song();
                         song.Author = "";
@@ -612,9 +607,7 @@ namespace TorlaNex {
         {
             System.Windows.Forms.OpenFileDialog browseDlg = new System.Windows.Forms.OpenFileDialog();
             browseDlg.Title = "Choose one or more media file(s)";
-            System.String path = TorlaNex.Properties.Settings.Default.SlideshowFilesPath;
-
-            browseDlg.InitialDirectory = path;
+            browseDlg.InitialDirectory = TorlaNex.Properties.Settings.Default.SlideshowFilesPath;
             browseDlg.Filter = "Pictures |*.jpg; *.jpeg; *.png; *.webp; *.bmp;";
             browseDlg.FilterIndex = 2;
             browseDlg.DereferenceLinks = true;
@@ -636,9 +629,8 @@ namespace TorlaNex {
                 int n = 0;
                 foreach (System.String file in browseDlg.FileNames)
                 {
-                    System.String filename = file;
                     System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
-                    list.Add(filename);
+                    list.Add(file);
                     song.Items.Add("Picture" + n.ToString(), list);
                     song.ItemKeys.Add("Picture" + n.ToString());
                     n++;
@@ -786,8 +778,6 @@ namespace TorlaNex {
 
         private void controlsPanelSizeChanged(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.Screen s = System.Windows.Forms.Screen.PrimaryScreen;
-
             if (g_landscapeMode) {
                 ProjectionButton.Visible = true;
                 mtgSongsLabel.Left = 5;
@@ -903,8 +893,7 @@ namespace TorlaNex {
         }
 
         private void DatabaseSongsCombo_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {
-            System.Windows.Forms.ComboBox combo = sender as System.Windows.Forms.ComboBox;
-            System.String st = combo.Text;
+            System.String st = (sender as System.Windows.Forms.ComboBox).Text;
 
 
             if (e.KeyData == System.Windows.Forms.Keys.Down ||
@@ -918,8 +907,7 @@ namespace TorlaNex {
                 button_addSongToMeeting.PerformClick();         // add song
             }
             else if ((e.Control) && e.KeyCode == System.Windows.Forms.Keys.D) {           // Control+d
-                System.String song = databaseSongsCombo.Text;
-                DeleteSongFromDatabase(song);
+                DeleteSongFromDatabase(databaseSongsCombo.Text);
             }
             else {
                 databaseSongsCombo.DroppedDown = false;

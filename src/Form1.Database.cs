@@ -198,7 +198,6 @@ namespace TorlaNex
             m_projectionfontSize = Convert.ToDouble(Settings.Default.ProjectionScreenFontSize, System.Globalization.CultureInfo.InvariantCulture);
             m_fontSizeBiblePreview = Convert.ToDouble(Settings.Default.PreviewScreenBibleFontSize, System.Globalization.CultureInfo.InvariantCulture);
             m_fontSizeBibleProjection = Convert.ToDouble(Settings.Default.ProjectionScreenBibleFontSize, System.Globalization.CultureInfo.InvariantCulture);
-            string cloudSyncCode = Settings.Default.Password;
 
             // The 40 ms timer only refreshes the combo when m_refreshMeetingSongs is set. Other
             // code raises the flag so the combo is touched on the UI thread.
@@ -286,9 +285,9 @@ namespace TorlaNex
         /// </summary>
         internal string doDyslexiaMode(string html)
         {
-            string song, widget;
+            string widget;
             int start, end;
-            string text, yolk, head;
+            string text, head;
             List<Song> songsList;
 
             try
@@ -320,8 +319,7 @@ namespace TorlaNex
 
                     // Add our own css
 
-                    yolk = "http://appassets.example/ChordSheet_v21.css";
-                    head = "<html><head><link rel='stylesheet' type='text/css' href='" + yolk + "' /></head>";
+                    head = "<html><head><link rel='stylesheet' type='text/css' href='http://appassets.example/ChordSheet_v21.css' /></head>";
                     widget = head + "<body style=\"background-color: lightblue; padding: 0px; margin: 0px;\" >" + widget + "</body></html>";
 
                     // Every div and span gets an inline background so the page's own styles cannot
@@ -427,10 +425,10 @@ namespace TorlaNex
                 song.Items.Add("YouTube", new List<string>());
                 song.ItemKeys = new List<string>();
                 song.ItemKeys.Add("YouTube");
-                YouTubeForm ycp = new YouTubeForm(this, worshipTeam.youTubeLink);
+                YouTubeForm youTubeForm = new YouTubeForm(this, worshipTeam.youTubeLink);
                 // The link is cleared so a second click does not add the same video again.
                 worshipTeam.youTubeLink = "";
-                YouTubeScreens.Add(ycp);
+                YouTubeScreens.Add(youTubeForm);
                 // The song is keyed by Title, not by AugmentedTitle, so the combo shows the plain
                 // title.
                 if (!g_songs.ContainsKey(song.Title)) g_songs.Add(song.Title, song);
@@ -674,8 +672,7 @@ namespace TorlaNex
                 {
                     if (s.AugmentedTitle.Contains("(YouTube)"))
                     {
-                        YouTubeForm ycp = new YouTubeForm(this, s.Background);
-                        YouTubeScreens.Add(ycp);
+                        YouTubeScreens.Add(new YouTubeForm(this, s.Background));
                     }
                 }
             }

@@ -349,8 +349,7 @@ namespace TorlaNex
         {
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Title = "Choose one or more PowerPoint file(s)";
-            string initialDir = Properties.Settings.Default.PowerPointFilesPath;
-            ofd.InitialDirectory = initialDir;
+            ofd.InitialDirectory = Properties.Settings.Default.PowerPointFilesPath;
             ofd.Filter = "PowerPoint Files | *.ppt; *.pptx; *.pps; *.ppsx; *.pptm";
             // With a single filter entry, index 2 is out of range; the dialog then falls back to
             // its first filter.
@@ -522,8 +521,7 @@ namespace TorlaNex
         private void noBackgroundCheckBox_changed(object sender, EventArgs e)
         {
             CheckBox cb = sender as CheckBox;
-            bool val = cb.Checked;
-            noBackground = val;
+            noBackground = cb.Checked;
             ShowItemPreview();
             ShowItemProjection();
 
@@ -804,8 +802,7 @@ namespace TorlaNex
             if (!g_processingSong && !movingSong)
             {
                 ListBox lb = sender as ListBox;
-                int selectedIndex = lb.SelectedIndex;
-                currentDisplayItem = selectedIndex;
+                currentDisplayItem = lb.SelectedIndex;
                 ShowItemPreview();
             }
         }

@@ -204,7 +204,6 @@ namespace TorlaNex
                     newSong.Author = "Unknown";
                     newSong.CCLI = "unknown";
                     newSong.Copyright = "Unknown";
-                    bool titleAugmented = false;
 
                     // song info
                     start = doc.IndexOf("song-header") + 13;
@@ -622,8 +621,7 @@ namespace TorlaNex
                         else if (!Properties.Settings.Default.OverwriteSongs.Equals("Never"))
                         {
                             var existingSong = found[0];
-                            var dif = CompareSongs(newSong, existingSong);
-                            if (dif.Length > 0)
+                            if (CompareSongs(newSong, existingSong).Length > 0)
                             {
                                 this.InvokeOnUiThreadIfRequired(() =>
                                 {
@@ -689,7 +687,6 @@ namespace TorlaNex
                 // song parts are the same so compare the amount of lines - could be a hymn verion comparison
                 var lines1 = new List<string>();
                 var lines2 = new List<string>();
-                var lines3 = new List<string>();
                 for (int i = 0; i < song1.Items.Count(); i++)
                 {
                     foreach (var item in song1.Items.Values)
@@ -880,7 +877,7 @@ namespace TorlaNex
 
                 using (var client = new MyWebClient())
                 {
-                    string response = client.DownloadString("https://connection-test.example/CONNECTION_TEST_TOKEN/connection_test.html");
+                    client.DownloadString("https://connection-test.example/CONNECTION_TEST_TOKEN/connection_test.html");
                 }
                 // Any exception, including the 5-second timeout, counts as no connection.
                 return true;

@@ -217,16 +217,14 @@ namespace TorlaNex
             {
                 if (control.GetType() == typeof(System.Windows.Forms.Button))
                 {
-                    var thing = (System.Windows.Forms.Button)control;
-                    thing.BackColor = m_backgroundColour;
+                    ((System.Windows.Forms.Button)control).BackColor = m_backgroundColour;
                 }
             }
             foreach (var control in controlsPanel.Controls)
             {
                 if (control.GetType() == typeof(System.Windows.Forms.Button))
                 {
-                    var thing = (System.Windows.Forms.Button)control;
-                    thing.BackColor = m_backgroundColour;
+                    ((System.Windows.Forms.Button)control).BackColor = m_backgroundColour;
                 }
             }
             youTubeControls.BackColor = m_backgroundColour;

@@ -51,7 +51,7 @@ namespace TorlaNex
         /// Returns an empty string if the player cannot report its URL.
         /// </summary>
         internal string mediaFile
-        { get { try { string str = axWindowsMediaPlayer1.URL.ToString(); return str; } catch { return ""; } } }
+        { get { try { return axWindowsMediaPlayer1.URL.ToString(); } catch { return ""; } } }
 
         internal void PlayPause()
         {

@@ -191,10 +191,8 @@ namespace TorlaNex
 
             try
             {
-                string path2 = Directory.GetCurrentDirectory();
-
                 // Lets the page load files from the current directory through this host name.
-                webView21.CoreWebView2.SetVirtualHostNameToFolderMapping("appassets.example", path2, CoreWebView2HostResourceAccessKind.DenyCors);
+                webView21.CoreWebView2.SetVirtualHostNameToFolderMapping("appassets.example", Directory.GetCurrentDirectory(), CoreWebView2HostResourceAccessKind.DenyCors);
                 CreateHtml();
                 webView21.NavigateToString(htmlText);
             }
@@ -303,8 +301,7 @@ namespace TorlaNex
 
         private void btDelete_Click(object sender, EventArgs e)
         {
-            DialogResult res = MessageBox.Show("Remove current song from list?", "", MessageBoxButtons.YesNo);
-            if (res == DialogResult.Yes)
+            if (MessageBox.Show("Remove current song from list?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 // Assumes the dictionary is keyed by AugmentedTitle; a missing key leaves the list
                 // unchanged.

@@ -157,7 +157,6 @@ namespace TorlaNex
 
         private void songBrowserDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            string s = songBrowser.DocumentText;
         }
 
         private void onScreen2Load(object sender, EventArgs e)

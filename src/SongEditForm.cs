@@ -261,8 +261,7 @@ namespace TorlaNex
 
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Title = "Choose a background image";
-            String filePath = Properties.Settings.Default.BackgroundImagesPath;
-            openFileDialog.InitialDirectory = filePath;
+            openFileDialog.InitialDirectory = Properties.Settings.Default.BackgroundImagesPath;
             openFileDialog.Filter = "Image files |*.jpg; *.gif; *.png; *.webp; *.bmp; *.mp4; *.webm; *.ogg";
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;

@@ -16,9 +16,7 @@ namespace TorlaNex
             var p1 = theString.IndexOf(item);
             if (p1 < 0) return "";
 
-            var result = theString.Substring(0, p1);
-
-            return result;
+            return theString.Substring(0, p1);
         }
 
         /// <summary>
@@ -31,9 +29,7 @@ namespace TorlaNex
             var p1 = theString.LastIndexOf(item);
             if (p1 < 0) return "";
 
-            var result = theString.Substring(0,p1);
-
-            return result;
+            return theString.Substring(0,p1);
         }
 
         public static string AfterFirst(this string theString, string item)
@@ -45,9 +41,7 @@ namespace TorlaNex
             var p1 = theString.IndexOf(item) + 1;
             if (p1 <= 0) return "";
 
-            var result = theString.Substring(p1, theString.Length - p1);
-
-            return result;
+            return theString.Substring(p1, theString.Length - p1);
         }
 
 
@@ -58,9 +52,7 @@ namespace TorlaNex
             var p1 = theString.LastIndexOf(item) + 1;
             if (p1 <= 0) return "";
 
-            var result = theString.Substring(p1, theString.Length - p1);
-
-            return result;
+            return theString.Substring(p1, theString.Length - p1);
         }
 
         public static string FirstLetterToUpper(this string str)

@@ -128,8 +128,7 @@ namespace TorlaNex
 
 
 
-                    String zipPath = Path.GetDirectoryName(localHelpFile);
-                    ZipFile.ExtractToDirectory(localHelpFileZip, zipPath);
+                    ZipFile.ExtractToDirectory(localHelpFileZip, Path.GetDirectoryName(localHelpFile));
                     System.IO.File.Delete(localHelpFileZip);
 
 

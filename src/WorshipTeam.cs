@@ -126,7 +126,7 @@ namespace TorlaNex
 
         string getLoginDetails()
         {
-            string script = "document.getElementById('login-submit').onclick=function() \r\n                " +
+            return "document.getElementById('login-submit').onclick=function() \r\n                " +
                 "{ \r\n                    var elem = document.getElementById('username');\r\n" +
                 "                    var elem2 = document.getElementById('password');\r\n\r\n " +
                 "                   let jsonObject =\r\n                    {\r\n" +
@@ -135,14 +135,11 @@ namespace TorlaNex
                 "                    };\r\n" +
                 "                    window.chrome.webview.postMessage(jsonObject);\r\n" +
                 "                };";
-
-            return script;
-
         }
 
         string getKeyChange()
         {
-            string script = "const element = document.getElementById('selectedKey'); \r\n " +
+            return "const element = document.getElementById('selectedKey'); \r\n " +
                 "               var oldKey=element.text;\r\n" +
                 "                setInterval(function() { var newKey=element.text;\r\n" +
                 "                    if (newKey !== oldKey) \r\n" +
@@ -151,8 +148,6 @@ namespace TorlaNex
                 "                        window.chrome.webview.postMessage(newKey); \r\n" +
                 "                    }\r\n" +
                 "                }, 250); ";
-
-            return script;
         }
 
         public struct LoginDetails
@@ -175,8 +170,7 @@ namespace TorlaNex
 
                 if (formData.Contains("SongPart"))
                 {
-                    SongPartMessage jsonObject2 = JsonConvert.DeserializeObject<SongPartMessage>(formData);
-                    m_parent.versesCombo.SelectedIndex = int.Parse(jsonObject2.SongPart);
+                    m_parent.versesCombo.SelectedIndex = int.Parse(JsonConvert.DeserializeObject<SongPartMessage>(formData).SongPart);
                     m_parent.versesCombo.Focus();
                     SendKeys.Send("{ENTER}");
                 }
