@@ -731,7 +731,7 @@ namespace TorlaNex
             g.Dispose();
             // The box is sized to the measured text width in the box's font, rounded to whole
             // pixels.
-            textBox.Width = (int)Math.Round((double)size.Width);
+            textBox.Width = (int)Math.Round(size.Width);
             textBox.Text = str;
         }
     }

@@ -100,7 +100,7 @@ namespace TorlaNex
 ";
                 }
             }
-            else if (IsImage(g_song.Background.ToString()) || IsVideo(g_song.Background.ToString()))
+            else if (IsImage(g_song.Background) || IsVideo(g_song.Background))
             {
                 header += @" body { background-color: black; overflow: hidden; transition: background-color 1s; } 
 ";
@@ -124,7 +124,7 @@ namespace TorlaNex
 
                 if (g_song.Background != null)
                 {
-                    var background = g_song.Background.ToString();
+                    var background = g_song.Background;
                     if (!noBackground && IsImage(background)) // if image
                         header += @"<img id=""background"" style=""width: 100vw; height: 100vh; object-fit: cover; position: absolute; top: 0px; left: 0px; z-index: -1; transition: opacity 1s;"" src=""http://appassets.example/" + Path.GetFileName(g_song.Background) + @""" >"; // do image next
                     else if (!noBackground && IsVideo(background)) // if video
@@ -489,9 +489,9 @@ namespace TorlaNex
                 vheader += @"<body> ";
                 vheader += @"<div> ";
                 vheader += @"<video id=""myVideoPreview"" controls muted autoplay height=""" + (0.9 * previewBrowser.Height) + @"""";
-                if (g_song.Background.ToString().EndsWith(".webm", true, System.Globalization.CultureInfo.InvariantCulture))
+                if (g_song.Background.EndsWith(".webm", true, System.Globalization.CultureInfo.InvariantCulture))
                     vheader += @"><source src=""http://appassets.example/" + Path.GetFileName(g_song.Background) + @""" type=""video/webm"">";
-                else if (g_song.Background.ToString().EndsWith(".mp3", true, System.Globalization.CultureInfo.InvariantCulture))
+                else if (g_song.Background.EndsWith(".mp3", true, System.Globalization.CultureInfo.InvariantCulture))
                     vheader += @"><source src=""http://appassets.example/" + Path.GetFileName(g_song.Background) + @""" type=""audio/mp3"">";
                 else
                     vheader += @"><source src=""http://appassets.example/" + Path.GetFileName(g_song.Background) + @""" type=""video/mp4"">";

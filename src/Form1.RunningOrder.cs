@@ -212,10 +212,10 @@ namespace TorlaNex
                                         // number; for example NumPad3 (99) gives 3. Any other key
                                         // that reaches this branch yields an index outside
                                         // 1..ItemKeys.Count and is ignored.
-                                        if (e.KeyValue <= 57)
-                                            index = e.KeyValue - 48;
+                                        if (e.KeyValue <= (int)Keys.D9)
+                                            index = e.KeyValue - (int)Keys.D0;
                                         else
-                                            index = e.KeyValue - 96;
+                                            index = e.KeyValue - (int)Keys.NumPad0;
 
                                         // Index 0 is rejected, so the keys 0 and NumPad0 never
                                         // select an item; NumPad0 is handled earlier as "previous

@@ -56,7 +56,7 @@ namespace TorlaNex
             panelFadeTimer.Stop();
             // System.Timers.Timer raises Elapsed on a thread-pool thread, so the button changes go
             // through this call instead of touching the controls directly.
-            this.InvokeOnUiThreadIfRequired((Action)(() =>
+            this.InvokeOnUiThreadIfRequired(() =>
             {
                 foreach (var control in panSongsList.Controls)
                 {
@@ -70,7 +70,7 @@ namespace TorlaNex
                     }
                 }
             }
-            ));
+            );
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace TorlaNex
 
                 btn = new Button();
                 btn.Text = song.Title;
-                btn.Size = new Size(30 * this.Width / 100, (int)heightbt);
+                btn.Size = new Size(30 * this.Width / 100, heightbt);
                 btn.Font = new Font("Microsoft Sans Serif", 12.0f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
                 btn.Location = new Point(3, 6 + (count * heightbt));
                 btn.Click += BtnSong_Click;

@@ -239,7 +239,7 @@ namespace TorlaNex
         {
 
 
-            double messageHeight = ((double)this.Height) * 0.95;
+            double messageHeight = this.Height * 0.95;
 
             String messageHeightStr = messageHeight.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px";
 
