@@ -313,7 +313,7 @@ namespace TorlaNex
 
                     start = widget.IndexOf("<link");
                     // Only the first link tag is removed. If there is no link tag, IndexOf returns
-                    // -1 and Remove throws into the catch.
+                    // -1 and the next IndexOf throws into the catch.
                     end = widget.IndexOf(">", start) + 1;
                     widget = widget.Remove(start, end - start);
 

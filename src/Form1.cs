@@ -283,7 +283,7 @@ namespace TorlaNex
             enablePreviewScreen_Click(null, null);
 
             BibleSearch.updateBibleList(bibleVersionCombo);
-            // The tip form is only created here and is not shown in this constructor.
+            // TipOfTheDay shows itself once its tip pictures are ready.
             if (Properties.Settings.Default.ShowStartupTips == true)
                 tipOfTheDay = new TipOfTheDay();
 
