@@ -117,7 +117,7 @@ namespace TorlaNex
             ShowMessageOnProjectionScreen("");
             // When paused media can be resumed, the screen is already up and only focus moves.
             // Otherwise the timer shows the screen one second later.
-            if (mediaDisplay.UnPauze()) versesCombo.Focus();
+            if (mediaDisplay.ResumeScreen()) versesCombo.Focus();
             else
             {
                 ShowProjectionScreenTimer.Interval = 1000;
@@ -132,9 +132,9 @@ namespace TorlaNex
             button_FadeToBlank.Visible = false;
             // When media can be paused, only the Bible screen is hidden so playback can resume
             // later. Otherwise every projection control and window is torn down.
-            if (mediaDisplay.Pauze())
+            if (mediaDisplay.PauseScreen())
             {
-                if (BibleProjectionScreen.OnProjectionScreen) BibleProjectionScreen.Hyde();
+                if (BibleProjectionScreen.OnProjectionScreen) BibleProjectionScreen.HideScreen();
             }
             else
             {
@@ -156,9 +156,9 @@ namespace TorlaNex
                 youTubeControls.Visible = false;
                 powerPointControls.Visible = false;
                 YouTubeScreensHide(false);
-                if (BibleProjectionScreen.OnProjectionScreen) BibleProjectionScreen.Hyde();
-                ProjectionScreen.Hyde();
-                mediaDisplay.Hyde();
+                if (BibleProjectionScreen.OnProjectionScreen) BibleProjectionScreen.HideScreen();
+                ProjectionScreen.HideScreen();
+                mediaDisplay.HideScreen();
             }
         }
 

@@ -309,7 +309,7 @@ namespace TorlaNex
         private void ShowPictureProjection()
         {
             if (powerPoint != null && !powerPoint.HasExited) powerPoint.CloseMainWindow();
-            BibleProjectionScreen.Hyde();
+            BibleProjectionScreen.HideScreen();
             g_showingBible = false;
             if (fadedToBlank)
             {
@@ -333,17 +333,17 @@ namespace TorlaNex
             if (mediaDisplay != null && mediaDisplay.mediaFile == g_song.Background)
             {
                 ShowMessageOnPreviewScreen("Video is playing on main screen<br>Use the Video Controls below");
-                mediaDisplay.Shew();
+                mediaDisplay.ShowScreen();
             }
             else
             {
-                if (mediaDisplay != null) mediaDisplay.Hyde();
+                if (mediaDisplay != null) mediaDisplay.HideScreen();
                 mediaDisplay.Create(g_song.Background, null);
             }
 
             if (fadedToBlank || fadedToBackground)
             {
-                mediaDisplay.Hyde();
+                mediaDisplay.HideScreen();
                 ShowMessageOnPreviewScreen("Video faded out by user");
             }
         }
@@ -374,7 +374,7 @@ namespace TorlaNex
         private void ShowSlideshowProjection()
         {
             if (powerPoint != null && !powerPoint.HasExited) powerPoint.CloseMainWindow();
-            BibleProjectionScreen.Hyde();
+            BibleProjectionScreen.HideScreen();
             g_showingBible = false;
 
             string slide = g_song.ItemKeys[currentDisplayItem];
@@ -519,7 +519,7 @@ namespace TorlaNex
             if (mediaDisplay != null && mediaDisplay.mediaFile == g_song.Background)
             {
                 ShowMessageOnPreviewScreen("Video is playing on main screen<br>Use the Video Controls below");
-                mediaDisplay.Shew();
+                mediaDisplay.ShowScreen();
             }
             else
             {
@@ -530,7 +530,7 @@ namespace TorlaNex
 
             if (fadedToBlank || fadedToBackground)
             {
-                mediaDisplay.Hyde();
+                mediaDisplay.HideScreen();
                 ShowMessageOnPreviewScreen("Video faded out by user");
             }
         }
@@ -575,7 +575,7 @@ namespace TorlaNex
                         }
                         else
                         {
-                            screen.Hyde();
+                            screen.HideScreen();
                         }
                     ShowMessageOnPreviewScreen("Video is playing on main screen<br>Use the Video Controls below");
                 }
@@ -607,7 +607,7 @@ namespace TorlaNex
                     {
                         screen.Reload();
                     }
-                    screen.Hyde();
+                    screen.HideScreen();
                 }
             }
         }

@@ -888,7 +888,7 @@ namespace TorlaNex
                     if (!g_song.AugmentedTitle.EndsWith("(Video)"))
                     {
                         if (mediaDisplay != null)
-                            mediaDisplay.Hyde();
+                            mediaDisplay.HideScreen();
                     }
 
                     if (!g_song.AugmentedTitle.EndsWith("(YouTube)"))
@@ -922,7 +922,7 @@ namespace TorlaNex
                         button_FadeToBackground.Visible = false;
                         powerPointControls.Visible = true;
                         ShowPowerPointProjection();
-                        BibleProjectionScreen.Hyde();
+                        BibleProjectionScreen.HideScreen();
                     }
                     else
                         if (g_song.AugmentedTitle.EndsWith("(YouTube)"))
@@ -966,7 +966,7 @@ namespace TorlaNex
                 else
                 {
                     if(mediaDisplay != null)
-                        mediaDisplay.Hyde();
+                        mediaDisplay.HideScreen();
                     YouTubeScreensHide(false);
                     ShowMessageOnProjectionScreen("");
                 }
@@ -982,7 +982,7 @@ namespace TorlaNex
                 if (songFullPreview.webView21.Visible)
                     songFullPreview.webView21.Hide();
                 if (!g_song.AugmentedTitle.EndsWith("(Video)"))
-                    mediaPreviewBrowser.Hyde();
+                    mediaPreviewBrowser.HideScreen();
                 if(!g_song.AugmentedTitle.EndsWith("(PowerPoint)"))
                     cbPptFullControls.Visible = false;
 
@@ -1041,7 +1041,7 @@ namespace TorlaNex
             else
             {
                 songFullPreview.ShowSongInWorshipTeamBrowser(true);
-                mediaPreviewBrowser.Hyde();
+                mediaPreviewBrowser.HideScreen();
                 
                 string html = "<!DOCTYPE html><html>\r\n<head>\r\n<style type = \"text/css\"> \r\n ";
                 html += " body { background-color: black; } \r\n";

@@ -132,21 +132,21 @@ namespace TorlaNex
         }
 
         /// <summary>
-        /// OnProjectionScreen is kept in step with the form's visibility by Shew, Hyde and Cloze.
+        /// OnProjectionScreen is kept in step with the form's visibility by ShowScreen, HideScreen and CloseScreen.
         /// </summary>
-        internal void Shew()
+        internal void ShowScreen()
         {
             OnProjectionScreen = true;
             Show();
         }
 
-        internal void Hyde()
+        internal void HideScreen()
         {
             OnProjectionScreen = false;
             Hide();
         }
 
-        internal void Cloze()
+        internal void CloseScreen()
         {
             OnProjectionScreen = false;
             Close();

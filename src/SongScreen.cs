@@ -57,7 +57,7 @@ namespace TorlaNex
             }
         }
 
-        internal void Hyde()
+        internal void HideScreen()
         {
             Hide();
         }

@@ -65,7 +65,7 @@ function stopFade() { clearInterval(fadeTimer); fadeTimer = null; }
             OnProjectionScreen = true;
         }
 
-        internal void Hyde()
+        internal void HideScreen()
         {
             Hide();
             OnProjectionScreen = false;

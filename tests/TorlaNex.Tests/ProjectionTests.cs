@@ -168,7 +168,7 @@ namespace TorlaNex.Tests
             if (projected)
                 Harness.Call(form, "SendToMainScreen_click", null, EventArgs.Empty);
             else
-                Form1.BibleProjectionScreen.Hyde();
+                Form1.BibleProjectionScreen.HideScreen();
             var view = projected ? Form1.BibleProjectionScreen.webView21 : form.previewBrowser.webView21;
             double before = Convert.ToDouble(size());
 
